@@ -97,7 +97,7 @@ namespace ComSystem.BaseClasses.EditDriver
             Control control = ControlGet(name);
             if (!bSave) {
                 control.Text = Convert.ToString(m_api[key]);
-            } else {
+            } else if (control.Text.Length > 0) {
                 m_api[key] = control.Text;
             }
         }

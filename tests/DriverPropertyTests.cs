@@ -26,6 +26,9 @@ namespace ComSystem.Drivers.SIES5SIO.Tests
             Settings["[sio],retry"] = "3";
             Assert.Equal(3u, Driver.InQuiry(1, "[sio],retry"));
             Assert.Equal(0u, Driver.InQuiry(1, "[sio],txwait"));
+
+            Assert.Equal(0u, Open("guiportsio").UpdateData(true));
+            Assert.Equal(0u, Driver.InQuiry(1, "[sio],timeout"));
         }
 
         [Fact]
