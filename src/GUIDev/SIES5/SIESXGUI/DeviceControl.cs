@@ -721,7 +721,7 @@ namespace ComSystem.Drivers.SIES5SIO
 				}
 			}
 
-			if (EditAddress.Text.Length <= 0 || UpdateData(true) != 0L)
+			if (EditAddress.Text.Length <= 0 || UpdateData(true) != 0)
 			{
 				if (ComboDeviceType.Text == "DB" || ComboDeviceType.Text == "X")
 				{
@@ -870,7 +870,7 @@ namespace ComSystem.Drivers.SIES5SIO
 
 			int iSelectStart = Control.SelectionStart;
 			int iLen = Control.SelectionLength;
-			string strText = Control.Text.ToString();		 
+			string strText = Control.Text;		 
 
 			if (iLen == 0 && iSelectStart == 0)
 			{
@@ -922,7 +922,7 @@ namespace ComSystem.Drivers.SIES5SIO
 
 			int iSelectStart = Control.SelectionStart;
 			int iLen = Control.SelectionLength;
-			string strText = Control.Text.ToString();		 
+			string strText = Control.Text;		 
 
 			if (iLen > 0)
 			{
@@ -994,13 +994,11 @@ namespace ComSystem.Drivers.SIES5SIO
 				return uint.MaxValue;
 			}
 
-			object o = m_api["dev,model"];
-			ushort PLCModel = global::System.Convert.ToUInt16(o);
+			ushort PLCModel = Convert.ToUInt16(m_api["dev,model"]);
 			string strAddress;
 			bool bXB;
 			byte[] buffer = new Byte[8];
 			bool bBits;
-			byte[] buffer2 = new Byte[8];
 			if (bSave)
 			{
 				bXB = false;
@@ -1037,7 +1035,7 @@ namespace ComSystem.Drivers.SIES5SIO
 
  				if ((m_api.StringToDeviceItem(PLCModel, strAddress, ref buffer, bXB) == 0u) && (m_api.DeviceItemToString(PLCModel, buffer, ref strAddress, bXB) == 0u))
 				{
-					m_api["dev,address"] = (object) strAddress;
+					m_api["dev,address"] = strAddress;
 					return 0u;
 				}
 			}
@@ -1054,13 +1052,13 @@ namespace ComSystem.Drivers.SIES5SIO
 
 				string strControlType;
 				int index;
-				if (m_api.StringToDeviceItem(PLCModel, strAddress, ref buffer2, bBits) == 0u)
+				if (m_api.StringToDeviceItem(PLCModel, strAddress, ref buffer, bBits) == 0u)
 				{
-					m_api.DeviceItemToString(PLCModel, buffer2, ref strAddress, bBits);
-					Code = buffer2[2];
+					m_api.DeviceItemToString(PLCModel, buffer, ref strAddress, bBits);
+					Code = buffer[2];
 					Code <<= 8;
-					Code |= buffer2[3];
-					strControlType = (string)m_Tbl[global::System.Convert.ToInt32(Code)];
+					Code |= buffer[3];
+					strControlType = (string)m_Tbl[Convert.ToInt32(Code)];
 
 					if (strControlType != null && strControlType != "")
 					{
@@ -1104,9 +1102,9 @@ namespace ComSystem.Drivers.SIES5SIO
 					bDevTyp = 2;
 				}
 				
-				m_api.GetDefaultAddress(PLCModel, bDevTyp, ref buffer2);
- 				m_api.DeviceItemToString(PLCModel ,buffer2 , ref strAddress, bBits);
-				m_api["dev,address"] = (object) strAddress;
+				m_api.GetDefaultAddress(PLCModel, bDevTyp, ref buffer);
+ 				m_api.DeviceItemToString(PLCModel ,buffer , ref strAddress, bBits);
+				m_api["dev,address"] = strAddress;
 				return DoDataExchange(bSave);
 			}
 			return uint.MaxValue;
